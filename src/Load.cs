@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Loads whatever scene name was last saved under "Scene", which every caller writes just before
+/// switching here.
+/// </summary>
+public class Load : MonoBehaviour
+{
+	void Update()
+	{
+		// This runs every frame until the load replaces the scene; if "Scene" was never saved, the
+		// name read is empty.
+		string tempscene = PlayerPrefs.GetString( "Scene" );
+		Application.LoadLevel(tempscene);
+	}
+}
