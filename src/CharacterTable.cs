@@ -17,16 +17,16 @@ public class CharacterTable : MonoBehaviour {
 	void Start () {
 		// Holds at most 16384 distinct characters; one more would run past the array.
 		table=new char[0x4000];
+		numChars=0;
 
 		char ch;
 		StreamReader sr;
 
 		sr = new StreamReader("Latin_in.txt");
-		// Read returns -1 at the end, so an empty file still adds one char of value 0xFFFF.
-		do{
+		while(!sr.EndOfStream){
 			ch=(char)sr.Read();
 			CheckCharInTable(ch);
-		}while(!sr.EndOfStream);
+		}
 		sr.Close();
 
 		WriteTableOut();
