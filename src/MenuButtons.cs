@@ -645,3 +645,43 @@ public class OptionsMusicButton : MonoBehaviour
 		}
 	}
 }
+
+/// <summary>
+/// Goes on to the level picker once a new game has chosen a difficulty; on a first run there is
+/// nothing to resume.
+/// </summary>
+public class ResumeGameButton : MonoBehaviour
+{
+	void OnMouseDown()
+	{
+		if (MenuLoop.mainMenuState == "IDLE" && PlayerPrefs.GetString( "Difficulty" ) != string.Empty)
+		{
+			DeleteAllGameObjects.Del();
+			
+			PlayerPrefs.SetString("Scene", "LevelSelect" );
+			Application.LoadLevel("Loading");
+		}
+	}
+}
+
+public class OptionsSoundsButton : MonoBehaviour
+{
+	public TextMesh osGUI;
+	
+	void OnMouseUp()
+	{
+		// As with music, the flag, the label and the saved preference change together.
+		if (MenuLoop.sounds == true)
+		{
+			MenuLoop.sounds = false;
+			osGUI.text = MenuLoop.localizedText[63 + MenuLoop.language];
+			PlayerPrefs.SetInt( "Sounds", 0 );
+		}
+		else
+		{
+			MenuLoop.sounds = true;
+			osGUI.text = MenuLoop.localizedText[56 + MenuLoop.language];
+			PlayerPrefs.SetInt( "Sounds", 1 );
+		}
+	}
+}
