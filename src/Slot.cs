@@ -123,9 +123,9 @@ public class Slot : MonoBehaviour {
 	//Find out next cube which appears in slot
 	private string nextCubeInSlot() {
 		if (GameLoop.gameState == "GAMEPLAY") {
-			// Random.Range(1,count) excludes count, so the last child is never picked.
+			// Random.Range(0,count) excludes count, so any child can be picked.
 			int cubesCount = mainObject.transform.childCount;
-			string cubeName = mainObject.transform.GetChild(Random.Range(1,cubesCount)-1).gameObject.transform.name;
+			string cubeName = mainObject.transform.GetChild(Random.Range(0,cubesCount)).gameObject.transform.name;
 			// Cuts the last 7 characters from the child name to get the prefab name.
 			cubeName = cubeName.Substring(0, cubeName.Length - 7);
 			cubeName = "AllCubes/" + cubeName;

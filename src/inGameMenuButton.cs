@@ -122,6 +122,8 @@ public class inGameMenuButton : MonoBehaviour {
 		if(GameLoop.gameState=="GAMEPLAY"){
 			if(Input.GetKey(KeyCode.Escape)){
 				GameLoop.gameState="GAMEPAUSED";
+				// As with a tap, the slot timer becomes the time passed, for resume to convert back.
+				Slot.slotPrevTime=Time.timeSinceLevelLoad-Slot.slotPrevTime;
 			}
 
 			if(igmb.transform.position.z==0){
