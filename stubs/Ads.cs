@@ -59,7 +59,6 @@ namespace GoogleMobileAds.Api
 	public enum PurchaseResolutionType
 	{
 		Canceled,
-		Failed,
 		Purchased
 	}
 }

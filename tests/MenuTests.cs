@@ -20,6 +20,9 @@ public class MenuTests
 		Assert.Equal(0, PlayerPrefs.GetInt("LevelHSHard199"));
 		Assert.Equal(3, PlayerPrefs.GetInt("Language"));
 		Assert.Contains("Scene Loading\nScene MainMenu\n", first);
+		Assert.True(GameObject.Find("Soundtrack").GetComponent<AudioSource>().isPlaying);
+		Assert.True(GameObject.Find("AdsManager") != null);
+		Assert.True(GameObject.Find("Flag_DE") == null);
 
 		PlayerPrefs.SetInt("Music", 0);
 		string second = Play("SelectLanguage", "show", "click Flag_UKUS", "wait 0.1");

@@ -138,11 +138,6 @@ namespace UnityEngine
 			EngineLoop.objects.Add(this);
 		}
 
-		public GameObject gameObject
-		{
-			get { return this; }
-		}
-
 		/// <summary>
 		/// Finds a live object by name, or by a "Parent/Child" path.
 		/// </summary>
