@@ -85,9 +85,11 @@ public static class Scenes
 		return go.AddComponent<T>();
 	}
 
-	static void Camera()
+	static GameObject Camera()
 	{
-		Make("Main Camera", null, 0, 0, -16.98f).AddComponent<UnityEngine.Camera>();
+		GameObject camera = Make("Main Camera", null, 0, 0, -16.98f);
+		camera.AddComponent<UnityEngine.Camera>();
+		return camera;
 	}
 
 	static Font JapaneseFont()
@@ -216,8 +218,7 @@ public static class Scenes
 
 	static void Game()
 	{
-		GameObject camera = Make("Main Camera", null, 0, 0, -16.98f);
-		camera.AddComponent<UnityEngine.Camera>();
+		GameObject camera = Camera();
 		camera.AddComponent<PinchZoom>();
 		camera.AddComponent<TouchInput>();
 
