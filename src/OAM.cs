@@ -49,7 +49,7 @@ public class OAM : MonoBehaviour
 		if (gameSinceLastAd >= gameBetweenAds)
 		{
 			// admob
-			if (instance.AdMobInterstitial.IsLoaded()) 
+			if (instance.AdMobInterstitial != null && instance.AdMobInterstitial.IsLoaded()) 
 			{
 	        	gameSinceLastAd = 0;
 	          	instance.AdMobInterstitial.Show();
@@ -89,6 +89,8 @@ public class OAM : MonoBehaviour
 	// request adverts from the networks
 	public static void RequestInterstitial ()
 	{
+		if (instance.AdMobInterstitial != null)
+			instance.AdMobInterstitial.Destroy();
 		instance.AdMobInterstitial = new GoogleMobileAds.Api.InterstitialAd("<ADMOB_INTERSTITIAL_UNIT_ID_B>");
 		
 		GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();

@@ -8,8 +8,8 @@ public class SelectLanguage : MonoBehaviour {
 	public AudioSource msc;
 
 	void Awake(){
-		// Zero corresponds to Unity's never-sleep timeout setting.
-		Screen.sleepTimeout = 0;
+		// Keeps the screen from dimming while the game runs.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 

@@ -5,7 +5,9 @@ public class Watch : MonoBehaviour {
 	//the slotprevtime and by this setting nextslot time to now ;)
 	void OnMouseDown() {
 		// Sets the timer into the past so the next Slot.Update drops a cube at once.
-		Slot.slotPrevTime = Time.timeSinceLevelLoad - GameLoop.diffDeltaTime * (1.4f - GameLoop.curLevel/200);
+		if (GameLoop.gameState == "GAMEPLAY") {
+			Slot.slotPrevTime = Time.timeSinceLevelLoad - GameLoop.diffDeltaTime * (1.4f - GameLoop.curLevel/200);
+		}
 	}
 
 }

@@ -101,14 +101,13 @@ public class inGameMenuButton : MonoBehaviour {
 				break;
 
 				case "LASTLEVELDONE":
-				// This state is gated on the success panel being hidden and moves the last-level
-				// panel to the front.
-				if(succ.transform.position.z==30){
+				if(llev.transform.position.z==30){
 					igmb.transform.position=new Vector3(igmb.transform.position.x, igmb.transform.position.y, 30);
-					igmo.transform.position=new Vector3(igmo.transform.position.x, igmb.transform.position.y, 30);
-					igmq.transform.position=new Vector3(igmq.transform.position.x, igmb.transform.position.y, 30);
-					succ.transform.position=new Vector3(succ.transform.position.x, igmb.transform.position.y, 30);
+					igmo.transform.position=new Vector3(igmo.transform.position.x, igmo.transform.position.y, 30);
+					igmq.transform.position=new Vector3(igmq.transform.position.x, igmq.transform.position.y, 30);
+					succ.transform.position=new Vector3(succ.transform.position.x, succ.transform.position.y, 30);
 					llev.transform.position=new Vector3(llev.transform.position.x, llev.transform.position.y, 0);
+					fail.transform.position=new Vector3(fail.transform.position.x, fail.transform.position.y, 30);
 				}else{
 
 				}

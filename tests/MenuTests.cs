@@ -14,7 +14,7 @@ public class MenuTests
 	{
 		Screen.sleepTimeout = 30;
 		string first = Fresh("", "SelectLanguage", "show", "click Flag_DE", "wait 0.1");
-		Assert.Equal(0, Screen.sleepTimeout);
+		Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
 		Assert.Equal("Soundtrack (0, 0, 0) playing", Lines(first, "Soundtrack")[0]);
 		Assert.Equal("1.0", PlayerPrefs.GetString("Version"));
 		Assert.Equal(0, PlayerPrefs.GetInt("LevelHSHard199"));

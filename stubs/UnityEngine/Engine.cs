@@ -271,4 +271,9 @@ namespace UnityEngine
 	{
 		public static int sleepTimeout;
 	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
 }
