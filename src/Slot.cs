@@ -24,8 +24,8 @@ public class Slot : MonoBehaviour {
 		rightSlot = GameObject.Find ("RightSlot");
 		// Positions scale with aspect against 4:3, so at 16:9 the offset is 1.7778/1.3333*9.1 ≈
 		// 12.1.
-		leftSlot.transform.position = new Vector3(((float)Camera.main.aspect)/1.3333f * 9.1f, leftSlot.transform.position.y, leftSlot.transform.position.z);
-		rightSlot.transform.position = new Vector3(((float)Camera.main.aspect)/1.3333f * -9.1f, rightSlot.transform.position.y, rightSlot.transform.position.z);
+		leftSlot.transform.position = new Vector3(Camera.main.aspect/1.3333f * 9.1f, leftSlot.transform.position.y, leftSlot.transform.position.z);
+		rightSlot.transform.position = new Vector3(Camera.main.aspect/1.3333f * -9.1f, rightSlot.transform.position.y, rightSlot.transform.position.z);
 		mainObject = GameObject.Find ("MainObject");
 	}
 	//Let's check upon game state each frame
@@ -48,17 +48,15 @@ public class Slot : MonoBehaviour {
 						// New slot cubes clone a prefab under AllCubes named after a random table
 						// cube, and stack 1.8 units lower per index.
 						slots[emptySlot] = (GameObject) Object.Instantiate(GameObject.Find(nextCubeInSlot()), 
-						                                                   new Vector3(((float)Camera.main.aspect)/1.3333f * 11.5f, 6 - emptySlot * 1.8f, -12), 
+						                                                   new Vector3(Camera.main.aspect/1.3333f * 11.5f, 6 - emptySlot * 1.8f, -12), 
 						                                                   Quaternion.Euler(0,75,0));
-						tmpGameObj = slots[emptySlot];
-						tmpGameObj.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
+						slots[emptySlot].transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
 					}
 					else {
 						slots[emptySlot] = (GameObject) Object.Instantiate(GameObject.Find(nextCubeInSlot()), 
-						                                                   new Vector3(((float)Camera.main.aspect)/1.3333f * -11.5f, 6 - (emptySlot - 5) * 1.8f, -12), 
+						                                                   new Vector3(Camera.main.aspect/1.3333f * -11.5f, 6 - (emptySlot - 5) * 1.8f, -12), 
 						                                                   Quaternion.Euler(0,15,0));
-						tmpGameObj = slots[emptySlot];
-						tmpGameObj.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
+						slots[emptySlot].transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
 					}
 
 				}
@@ -75,7 +73,7 @@ public class Slot : MonoBehaviour {
 				if (slots[i] != null) {
 					tmpGameObj = slots[i];
 					//Check if game object reached end
-					if (tmpGameObj.transform.position.x > ((float)Camera.main.aspect)/1.3333 * 9.8) { 
+					if (tmpGameObj.transform.position.x > Camera.main.aspect/1.3333 * 9.8) { 
 						tmpGameObj.transform.Translate(-Vector3.forward * Time.deltaTime);
 						tmpGameObj.transform.position = new Vector3(tmpGameObj.transform.position.x,
 						                                            tmpGameObj.transform.position.y,
@@ -87,7 +85,7 @@ public class Slot : MonoBehaviour {
 				if (slots[i] != null) {
 					tmpGameObj = slots[i];
 					//Check if game object reached end
-					if (tmpGameObj.transform.position.x < ((float)Camera.main.aspect)/1.3333 * -9.8) { 
+					if (tmpGameObj.transform.position.x < Camera.main.aspect/1.3333 * -9.8) { 
 						tmpGameObj.transform.Translate(Time.deltaTime, 0,0);
 						tmpGameObj.transform.position = new Vector3(tmpGameObj.transform.position.x,
 						                                            tmpGameObj.transform.position.y,
@@ -109,11 +107,9 @@ public class Slot : MonoBehaviour {
 	}
 	//Check the slot is current slot array
 	public static bool isCubeInTheSlot(GameObject obj) {
-		GameObject tmp;
 		for (int i = 0; i < 10; i++) {
 			if (slots[i] != null) {
-				tmp = slots[i];
-				if (tmp.GetInstanceID() == obj.GetInstanceID()) {
+				if (slots[i].GetInstanceID() == obj.GetInstanceID()) {
 					return true;
 				}
 			}
