@@ -25,14 +25,11 @@ public class OAM : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		string temp = string.Empty;
 		DontDestroyOnLoad(gameObject);
-		
-		temp = "http://www.ads-config.example/OAM/OAMFairyMahjongValentineGooglePlay.php";
 		
 		AppLovin.InitializeSdk();
 		
-		adsParams = new WWW (temp);
+		adsParams = new WWW ("http://www.ads-config.example/OAM/OAMFairyMahjongValentineGooglePlay.php");
 		
 		// 999 makes the first eligible call try an ad; the fallback path overwrites it with the
 		// stored count.
@@ -116,7 +113,7 @@ public class OAM : MonoBehaviour
 			
 			// The reply must start with the count before any space; if it fails to parse, the
 			// count becomes 0 and every game qualifies.
-			int.TryParse (strParts[0].ToString(), out gameBetweenAds);
+			int.TryParse (strParts[0], out gameBetweenAds);
 			
 			PlayerPrefs.SetInt ("GameBetweenAds", gameBetweenAds);	
 			// Only the stored count is reset; the static counter keeps its value.
