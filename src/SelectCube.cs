@@ -31,7 +31,7 @@ public class SelectCube : MonoBehaviour {
 				GameLoop.selectedTile1.AddComponent<PulseCube>();
 				//Play selection sound if user wants
 				if (GameLoop.sounds) {
-					GameLoop.cubeSelectSound.GetComponent<AudioSource>().Play(); 
+					GameLoop.cubeSelectSound.Play(); 
 				}
 				//Set that from this point on we wait for a second one click
 				GameLoop.nextSelectedTile = 1;
@@ -39,7 +39,7 @@ public class SelectCube : MonoBehaviour {
 				//If 1 is already selected
 			case 1:
 				//If both cubes are the same lets play ;)
-				if (GameLoop.selectedTile1.name == (transform.gameObject).name) {
+				if (GameLoop.selectedTile1.name == gameObject.name) {
 					//Check that not the same cube was selected twice
 					if (GameLoop.selectedTile1.GetInstanceID() != gameObject.GetInstanceID()) {
 						//save the second selection
@@ -278,7 +278,7 @@ public class SelectCube : MonoBehaviour {
 						GameLoop.selectedTile2.transform.localScale = new Vector3(1f, 1f, 1f);
 					}
 					//Selected tile 1 is 2nd selection again in this case ;)
-					GameLoop.selectedTile1 = transform.gameObject;
+					GameLoop.selectedTile1 = gameObject;
 					//Add that mark
 					GameLoop.selectedTile1.AddComponent<PulseCube>();
 					//Play that select sound if allowed
