@@ -9,10 +9,10 @@ public class PinchZoom : MonoBehaviour {
 			Touch touchTwo = Input.GetTouch(1);
 			
 			// Finger separation now versus last frame; spreading gives a positive dif.
-			Vector2 touchOneCurrent = touchOne.position - touchTwo.position;
-			Vector2 touchOnePrevious = (touchOne.position - touchOne.deltaPosition) - (touchTwo.position - touchTwo.deltaPosition) ;
+			Vector2 currentSeparation = touchOne.position - touchTwo.position;
+			Vector2 previousSeparation = (touchOne.position - touchOne.deltaPosition) - (touchTwo.position - touchTwo.deltaPosition) ;
 			
-			float dif = (touchOneCurrent.magnitude - touchOnePrevious.magnitude) ;
+			float dif = (currentSeparation.magnitude - previousSeparation.magnitude) ;
 		
 			// E.g. fingers 100 to 110 px apart at 60 fps: 10 × 2 / 60 ≈ 0.33 units forward.
 			transform.position += Vector3.forward * Time.deltaTime * dif * 2;
