@@ -15,11 +15,11 @@ public class PulseCube : MonoBehaviour {
 			if (transform.localScale.x >= 1) { 
 				pulse = -1;
 			}
-			float tmp = Time.deltaTime * pulse;
+			float step = Time.deltaTime * pulse;
 			// All axes copy x so the cube stays uniform even if it started non-uniform.
-			transform.localScale = new Vector3 (transform.localScale.x + tmp, 
-			                                    transform.localScale.x + tmp,
-			                                    transform.localScale.x + tmp);
+			transform.localScale = new Vector3 (transform.localScale.x + step, 
+			                                    transform.localScale.x + step,
+			                                    transform.localScale.x + step);
 		}
 	}
 }
