@@ -10,7 +10,6 @@ public class Load : MonoBehaviour
 	{
 		// This runs every frame until the load replaces the scene; if "Scene" was never saved, the
 		// name read is empty.
-		string tempscene = PlayerPrefs.GetString( "Scene" );
-		Application.LoadLevel(tempscene);
+		Application.LoadLevel(PlayerPrefs.GetString( "Scene" ));
 	}
 }

@@ -12,7 +12,7 @@ public class TouchInput : MonoBehaviour {
 		{
 			if (touch.phase == TouchPhase.Began)
 			{
-				Ray ray = Camera.main.ScreenPointToRay ((Vector3) touch.position);
+				Ray ray = Camera.main.ScreenPointToRay (touch.position);
 				if (Physics.Raycast (ray, out hit, 100))
 				{
 					hit.transform.gameObject.SendMessage("OnMouseDown");
