@@ -33,7 +33,7 @@ public class Slot : MonoBehaviour {
 		//Only bring cubes down in the gameplay state
 		if (GameLoop.gameState == "GAMEPLAY") {
 			//Lets see when next time they need to be brought down
-			GameObject tmpGameObj;
+			GameObject slotCube;
 			// The interval shrinks as the level rises: at level 20 it is diffDeltaTime*1.0, at
 			// level 0 diffDeltaTime*1.1.
 			float diff = GameLoop.diffDeltaTime * (1.1f - GameLoop.curLevel / 200.0f);
@@ -71,25 +71,25 @@ public class Slot : MonoBehaviour {
 			}
 			for (int i = 0; i < 5; i++) {
 				if (slots[i] != null) {
-					tmpGameObj = slots[i];
+					slotCube = slots[i];
 					//Check if game object reached end
-					if (tmpGameObj.transform.position.x > Camera.main.aspect/1.3333 * 9.8) { 
-						tmpGameObj.transform.Translate(-Vector3.forward * Time.deltaTime);
-						tmpGameObj.transform.position = new Vector3(tmpGameObj.transform.position.x,
-						                                            tmpGameObj.transform.position.y,
-						                                            -12);
+					if (slotCube.transform.position.x > Camera.main.aspect/1.3333 * 9.8) { 
+						slotCube.transform.Translate(-Vector3.forward * Time.deltaTime);
+						slotCube.transform.position = new Vector3(slotCube.transform.position.x,
+						                                          slotCube.transform.position.y,
+						                                          -12);
 					}
 				}
 			}
 			for (int i = 5; i < 10; i++) {
 				if (slots[i] != null) {
-					tmpGameObj = slots[i];
+					slotCube = slots[i];
 					//Check if game object reached end
-					if (tmpGameObj.transform.position.x < Camera.main.aspect/1.3333 * -9.8) { 
-						tmpGameObj.transform.Translate(Time.deltaTime, 0,0);
-						tmpGameObj.transform.position = new Vector3(tmpGameObj.transform.position.x,
-						                                            tmpGameObj.transform.position.y,
-						                                            -12);
+					if (slotCube.transform.position.x < Camera.main.aspect/1.3333 * -9.8) { 
+						slotCube.transform.Translate(Time.deltaTime, 0,0);
+						slotCube.transform.position = new Vector3(slotCube.transform.position.x,
+						                                          slotCube.transform.position.y,
+						                                          -12);
 					}
 				}
 			}
@@ -134,19 +134,19 @@ public class Slot : MonoBehaviour {
 	/// Removes every slot cube and charges 20 each while the score allows.
 	/// </summary>
 	public static void ClearSlots() {
-		GameObject tmp;
+		GameObject slotCube;
 		for (int i = 0; i < 10; i++) {
 			if (slots[i] != null) {
-				tmp = slots[i];
+				slotCube = slots[i];
 				//Remove the gameobject
-				Destroy(tmp);
+				Destroy(slotCube);
                 //if not zero the score
 				if (GameLoop.score >= 20) {
 					GameLoop.score -= 20;
 					Transform minusPoints = (Transform) Object.Instantiate(m20, 
-					                                               new Vector3(tmp.transform.position.x,
-					            tmp.transform.position.y,
-					            tmp.transform.position.z + 1), 
+					                                               new Vector3(slotCube.transform.position.x,
+					            slotCube.transform.position.y,
+					            slotCube.transform.position.z + 1), 
 					                                               Quaternion.identity);
 					ParticleEmitter pe = minusPoints.GetComponent<ParticleEmitter>();
 					pe.emit = true;
